@@ -11,6 +11,10 @@ using System.Linq;
 
 namespace QuickResizer
 {
+    public delegate void FileBeingProcessedEventHandler(int i);
+    public delegate void ProcesseCompletedEventHandler();
+    public enum ResizeOption { Percent, FixedSize }
+
     public class ImageModule
     {
         public event FileBeingProcessedEventHandler FileBeingProcessedEvent;

@@ -7,7 +7,8 @@ using System.Windows.Forms;
 using System.Net;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
-using QuickResizer.CaldarixServices;
+using CaldarixServices = QuickResizer.CaldarixServices;
+using CommonFunction = QuickResizer.SharedFunction;
 using SharedComponents.SharedObjects;
 
 namespace SharedComponents
@@ -148,7 +149,7 @@ namespace SharedComponents
                 return;
             }
 
-            if (!(CommonFunction.IsEmailAddress(this.userNameTextBox.Text.Trim())))
+            if (!(CommonFunction.IsEmailAddressPattern(this.userNameTextBox.Text.Trim())))
             {
                 MessageBox.Show(CommonFunction.GetDecryptedString("U3Bc9HzPR+KxgrJ9W8Xw1DOvI3eohoCWq2QZ+D5OYeUVCtmNzLpXY+Eu5P/ZiaLy9MKH/ePgn2pdhKADbqlepN9RuLdMqkqnD5yQwfsCEMTC1f1RXF44TA=="
                     , CommonFunction.MagicKey)); 
