@@ -51,11 +51,7 @@ namespace QuickResizer
             string lastFolder = fileInfoDictionary.Last().Key;
             if (!shoulOverwriteOriginalImages)
             {
-                if (!lastFolder.EndsWith("\\"))
-                {
-                    lastFolder += "\\";
-                }
-                lastFolder += processedFolderName;
+                lastFolder = Path.Combine(lastFolder, processedFolderName);
             }
             return lastFolder;
         }
@@ -199,7 +195,7 @@ namespace QuickResizer
                         origImage.Dispose();
                         string saveToFolderName = GetAndCreateProcessedDirectoryIfNeeded(folderName);
                         string saveToFileName =  getSaveToFileName(origFileName, fileFormatToInRegistry, fileSuffix);
-                        newImage.Save(saveToFolderName + "\\" + saveToFileName, saveToImageFormat);
+                        newImage.Save(Path.Combine(saveToFolderName, saveToFileName), saveToImageFormat);
                         newImage.Dispose();
                         // The progress count rises only for files saved without error, so it can
                         // end lower than the number of files.
@@ -225,7 +221,7 @@ namespace QuickResizer
             string saveToFolderName = folderName;
             if (!shoulOverwriteOriginalImages)
             {
-                saveToFolderName = folderName + "\\" + processedFolderName;
+                saveToFolderName = Path.Combine(folderName, processedFolderName);
                 if (!Directory.Exists(saveToFolderName))
                 {
                     Directory.CreateDirectory(saveToFolderName);
