@@ -169,14 +169,15 @@ namespace QuickResizer
             {
                 foreach (FileInfo fileInfo in fileInfoDictionary[folderName])
                 {
+                    System.Drawing.Image origImage = null;
+                    Image newImage = null;
                     try
                     {
                         string origFileName = fileInfo.Name;
-                        System.Drawing.Image origImage = Image.FromFile(fileInfo.FullName);
+                        origImage = Image.FromFile(fileInfo.FullName);
                         // Rotation happens before resizing, so fixed-size fitting and percent
                         // scaling work on the upright dimensions.
                         RotateImageIfNeeded(ref origImage);
-                        Image newImage = null;
                         switch (resizeOption)
                         { 
                             case ResizeOption.Percent:
@@ -204,6 +205,8 @@ namespace QuickResizer
                     }
                     catch (Exception ex)
                     {
+                        origImage?.Dispose();
+                        newImage?.Dispose();
                         this.ErrorMessage = ErrorMessage +ex.Message + Environment.NewLine;
                     }
                     

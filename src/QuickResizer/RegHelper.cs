@@ -30,10 +30,12 @@ namespace QuickResizer
         public static bool DoesSoftwareSubKeyExist()
         {
             bool itDoes = false;
-            RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey(softwareSubKey);
-            if (softwareKey != null)
+            using (RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey(softwareSubKey))
             {
-                itDoes = true;
+                if (softwareKey != null)
+                {
+                    itDoes = true;
+                }
             }
 
             return itDoes;
@@ -41,16 +43,18 @@ namespace QuickResizer
 
         public static void CreateSoftwareSubKey()
         {
-            Registry.CurrentUser.CreateSubKey(softwareSubKey);
+            Registry.CurrentUser.CreateSubKey(softwareSubKey).Close();
         }
 
         public static bool RegistryValueExists(string sotwareString)
         {
             bool itExists = false;
-            RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey(softwareSubKey);
-            if (softwareKey.GetValue(sotwareString) != null)
+            using (RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey(softwareSubKey))
             {
-                itExists = true;
+                if (softwareKey.GetValue(sotwareString) != null)
+                {
+                    itExists = true;
+                }
             }
 
             return itExists;
@@ -58,16 +62,20 @@ namespace QuickResizer
 
         public static string GetRegistryValue(string sotwareString)
         {
-            RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey(softwareSubKey);
-            var returnValue = (string)softwareKey.GetValue(sotwareString, "");
+            using (RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey(softwareSubKey))
+            {
+                var returnValue = (string)softwareKey.GetValue(sotwareString, "");
 
-            return returnValue;
+                return returnValue;
+            }
         }
 
         public static void SetRegistryValue(string softwareString, string softwareStringValue)
         {
-            RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey(softwareSubKey, true);
-            softwareKey.SetValue(softwareString, softwareStringValue);
+            using (RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey(softwareSubKey, true))
+            {
+                softwareKey.SetValue(softwareString, softwareStringValue);
+            }
         }
 
         public static void EncryptRegistryValue(string softwareString, string softwareStringValue)

@@ -96,7 +96,7 @@ namespace QuickResizer
         public static string GetPathWithoutFileName(string pathWithFileName)
         {
             int lastBackSlashPosition = pathWithFileName.LastIndexOf("\\");
-            string pathWithoutFileName = pathWithFileName.Substring(0, lastBackSlashPosition);
+            string pathWithoutFileName = pathWithFileName.Substring(0, Math.Max(lastBackSlashPosition, 0));
             return pathWithoutFileName;
         }
 
@@ -115,7 +115,7 @@ namespace QuickResizer
 
         public static bool IsEmailAddressPattern(string stringToCheck)
         {
-            Regex emailPattern = new Regex(@"\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
+            Regex emailPattern = new Regex(@"^\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$");
             return emailPattern.IsMatch(stringToCheck);
         }
 
