@@ -23,7 +23,7 @@ namespace QuickResizer
         public string ErrorMessage = "";
         
         private ResizeOption resizeOption;
-        private int resziePercent;
+        private int resizePercent;
         private int fixedSizeWidth;
         private int fixedSizeHeight;
         private ImageFormat fromImageFormat;        
@@ -32,14 +32,14 @@ namespace QuickResizer
         private Color backGroundColor;
         private string fileFormatToInRegistry;
         private string fileSuffix;
-        private bool shoulOverwriteOriginalImages;
+        private bool shouldOverwriteOriginalImages;
         private string processedFolderName = "processed";
         
         public ImageModule()
         {
             // Only the exact registry value "1" turns on overwriting. Any other value, or a
             // missing one, sends output to the processed subfolder.
-            shoulOverwriteOriginalImages = RegHelper.GetRegistryValue("OverwriteOriginalImages") == "1";
+            shouldOverwriteOriginalImages = RegHelper.GetRegistryValue("OverwriteOriginalImages") == "1";
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace QuickResizer
         public string GetLastProcessedDirectory()
         {
             string lastFolder = fileInfoDictionary.Last().Key;
-            if (!shoulOverwriteOriginalImages)
+            if (!shouldOverwriteOriginalImages)
             {
                 lastFolder = Path.Combine(lastFolder, processedFolderName);
             }
@@ -146,7 +146,7 @@ namespace QuickResizer
         {
             this.fileInfoDictionary = fileInfoDictionary;
             this.resizeOption = resizeOption;
-            this.resziePercent = resizePercent;
+            this.resizePercent = resizePercent;
             this.fixedSizeWidth = fixedSizeWidth;
             this.fixedSizeHeight = fixedSizeHeight;
             this.fromImageFormat = fromImageFormat;
@@ -181,7 +181,7 @@ namespace QuickResizer
                         switch (resizeOption)
                         { 
                             case ResizeOption.Percent:
-                                int percent = resziePercent;
+                                int percent = resizePercent;
                                 newImage = scaleByPercent(origImage, percent, interpolationMode);
                                 break;
                             case ResizeOption.FixedSize:
@@ -222,7 +222,7 @@ namespace QuickResizer
         private string GetAndCreateProcessedDirectoryIfNeeded(string folderName)
         {
             string saveToFolderName = folderName;
-            if (!shoulOverwriteOriginalImages)
+            if (!shouldOverwriteOriginalImages)
             {
                 saveToFolderName = Path.Combine(folderName, processedFolderName);
                 if (!Directory.Exists(saveToFolderName))

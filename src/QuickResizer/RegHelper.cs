@@ -46,12 +46,12 @@ namespace QuickResizer
             Registry.CurrentUser.CreateSubKey(softwareSubKey).Close();
         }
 
-        public static bool RegistryValueExists(string sotwareString)
+        public static bool RegistryValueExists(string softwareString)
         {
             bool itExists = false;
             using (RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey(softwareSubKey))
             {
-                if (softwareKey.GetValue(sotwareString) != null)
+                if (softwareKey.GetValue(softwareString) != null)
                 {
                     itExists = true;
                 }
@@ -60,11 +60,11 @@ namespace QuickResizer
             return itExists;
         }
 
-        public static string GetRegistryValue(string sotwareString)
+        public static string GetRegistryValue(string softwareString)
         {
             using (RegistryKey softwareKey = Registry.CurrentUser.OpenSubKey(softwareSubKey))
             {
-                var returnValue = (string)softwareKey.GetValue(sotwareString, "");
+                var returnValue = (string)softwareKey.GetValue(softwareString, "");
 
                 return returnValue;
             }
@@ -84,9 +84,9 @@ namespace QuickResizer
             SetRegistryValue(softwareString, encryptedValue);
         }
 
-        public static string DecryptRegistryValue(string sotwareString)
+        public static string DecryptRegistryValue(string softwareString)
         {
-            string stringToDecrypt = GetRegistryValue(sotwareString);
+            string stringToDecrypt = GetRegistryValue(softwareString);
             return SharedFunction.DecryptAString(stringToDecrypt);
         }
     }
