@@ -103,8 +103,8 @@ namespace QuickResizer
             float nPercentW = 0;
             float nPercentH = 0;
 
-            nPercentW = ((float)Width / (float)sourceWidth);
-            nPercentH = ((float)Height / (float)sourceHeight);
+            nPercentW = ((float)Width / sourceWidth);
+            nPercentH = ((float)Height / sourceHeight);
             // For example, a 4000x3000 photo into 800x800 gives ratios 0.2 (width) and 0.2667
             // (height). The width ratio wins, so the photo is drawn at 800x600 with destY = (800 -
             // 600) / 2 = 100.
@@ -169,7 +169,7 @@ namespace QuickResizer
             {
                 foreach (FileInfo fileInfo in fileInfoDictionary[folderName])
                 {
-                    System.Drawing.Image origImage = null;
+                    Image origImage = null;
                     Image newImage = null;
                     try
                     {
@@ -181,13 +181,10 @@ namespace QuickResizer
                         switch (resizeOption)
                         { 
                             case ResizeOption.Percent:
-                                int percent = resizePercent;
-                                newImage = scaleByPercent(origImage, percent, interpolationMode);
+                                newImage = scaleByPercent(origImage, resizePercent, interpolationMode);
                                 break;
                             case ResizeOption.FixedSize:
-                                int width = fixedSizeWidth;
-                                int height =  fixedSizeHeight;
-                                newImage = fixedSize(origImage, width, height, interpolationMode, backGroundColor);
+                                newImage = fixedSize(origImage, fixedSizeWidth, fixedSizeHeight, interpolationMode, backGroundColor);
                                 break;
                         }
                         // This must run before origImage is disposed, because it reads the
@@ -289,7 +286,7 @@ namespace QuickResizer
             if (fromImageFormat == ImageFormat.Jpeg)
             {
                 // The tag is read by re-encoding the loaded image to a JPEG stream.
-                using (QuickResizer.SharedComponents.SharedObjects.ExifReader reader = new SharedComponents.SharedObjects.ExifReader(inImage.ToStream(ImageFormat.Jpeg)))
+                using (ExifReader reader = new ExifReader(inImage.ToStream(ImageFormat.Jpeg)))
                 {
                     ushort tagVal = 0;
                     if (reader.GetTagValue<ushort>(ExifTags.Orientation, out tagVal))
