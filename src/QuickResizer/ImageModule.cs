@@ -39,7 +39,7 @@ namespace QuickResizer
         {
             // Only the exact registry value "1" turns on overwriting. Any other value, or a
             // missing one, sends output to the processed subfolder.
-            shouldOverwriteOriginalImages = RegHelper.GetRegistryValue("OverwriteOriginalImages") == "1";
+            shouldOverwriteOriginalImages = RegHelper.GetRegistryValue(RegHelper.OverwriteOriginalImages) == "1";
         }
 
         /// <summary>
